@@ -12,7 +12,7 @@ public class TextScript : MonoBehaviour {
 	/// destroyed when the fade ends, so the move always finishes first.
 	/// </summary>
 	public void SetText(string text){
-		gameObject.GetComponent<DynamicText> ().text =  text;
+		gameObject.GetComponent<DynamicText.DynamicText> ().text =  text;
 
 		Hashtable hash;
 		hash = new Hashtable ();
