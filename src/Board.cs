@@ -270,6 +270,8 @@ public class Board : MonoBehaviour {
             }
             yield return new WaitForSeconds(0.02f);
         }
+        // The paid bonus is stored, so the win check, the result screen and the next stage count it.
+        PlayerPrefs.SetInt("Player Score", Int32.Parse(GameSceneControl.Instance.Score.text));
 
         yield return new WaitForSeconds(1f);
         CaculatingBonus1.SetActive(false);

@@ -37,7 +37,7 @@ public class MenuControl : MonoBehaviour {
 			PlayerPrefsX.SetBool("Sound",true);
 		}	
 
-		BestScore.text = PlayerPrefs.GetInt ("HighScore1").ToString ();
+		BestScore.text = PlayerPrefs.GetInt ("Best Score").ToString ();
 		// BanSound is the muted marker, so it is visible only while sound is off.
 		if (PlayerPrefsX.GetBool ("Sound")) {		
 			BanSound.enabled=false;
