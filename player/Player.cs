@@ -31,8 +31,9 @@ public static class Player {
 	/// <summary>Runs one command and returns the screen after it.</summary>
 	public static string Do(string line) {
 		string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (word.Length < (word.Length > 0 && word[0] == "click" ? 3 : 2) && line.Trim() != "show") return Help;
 		string note = "";
-		switch (word.Length == 0 ? "" : word[0]) {
+		switch (word[0]) {
 			case "press":
 				UIButton button = Engine.objects.Where(g => g.name == word[1] && g.activeInHierarchy).Select(g => g.GetComponent<UIButton>()).FirstOrDefault(b => b != null);
 				if (button == null) note = "no button " + word[1] + " on the screen\n";

@@ -68,7 +68,7 @@ namespace UnityEngine {
 			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
-			Engine.Woken(c);
+			Engine.Created(c);
 			return c;
 		}
 
@@ -177,7 +177,7 @@ namespace UnityEngine {
 	/// </summary>
 	public static class Engine {
 		public const float step = 0.02f;
-		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+		internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static string sceneName;
 		public static bool quit;
 		internal static int frame, loadedAt;
@@ -196,7 +196,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Replaces the scene with the one built for the name; its components wake once it is built.</summary>
-		public static void Load(string name) {
+		internal static void Load(string name) {
 			foreach (GameObject g in objects) {
 				foreach (Component c in g.components) c.destroyed = true;
 				g.destroyed = true;
@@ -212,14 +212,14 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Takes a built object and its children out of the scene, to serve as a prefab.</summary>
-		public static GameObject Prefab(GameObject g) {
+		internal static GameObject Prefab(GameObject g) {
 			g.live = false;
 			objects.Remove(g);
 			foreach (Transform child in g.transform.children) Prefab(child.gameObject);
 			return g;
 		}
 
-		public static void Frame() {
+		internal static void Frame() {
 			frame++;
 			if (Input.click && Camera.main != null) {
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -305,7 +305,7 @@ namespace UnityEngine {
 				if (c.gameObject.live && !c.destroyed) Call(c, "Awake");
 		}
 
-		internal static void Woken(Component c) {
+		internal static void Created(Component c) {
 			if (unwoken != null) unwoken.Add(c);
 			else if (c.gameObject.live) Call(c, "Awake");
 		}
