@@ -332,17 +332,12 @@ namespace UnityEngine {
 		internal static Object Clone(Object original) {
 			GameObject root = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-			List<Component> outer = unwoken;
 			Hold();
 			GameObject copy = CopyTree(root, null, map);
 			copy.name = root.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in map)
 				if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
-			if (outer == null) Release();
-			else {
-				outer.AddRange(unwoken);
-				unwoken = outer;
-			}
+			Release();
 			return map[original];
 		}
 
