@@ -106,8 +106,8 @@ public class Board : MonoBehaviour {
     void NewGame() {
         nSelection = 0;
         //Tạo bảng mới
-        for (int y = 0; y < gridWidth; y++) {
-            for (int x = 0; x < gridHeight; x++) {
+        for (int y = 0; y < gridHeight; y++) {
+            for (int x = 0; x < gridWidth; x++) {
                 GameObject gem = Instantiate(gemPrefabs[UnityEngine.Random.Range(0, gemPrefabs.Length)], new Vector3(x, (float)(y + 16), 0), Quaternion.identity) as GameObject;
                 gem.transform.parent = gameObject.transform;
                 GemScripts.Add(gem.GetComponent<GemScript>());
@@ -123,13 +123,13 @@ public class Board : MonoBehaviour {
 
     //Save Game - Chức năng lưu game
     IEnumerator SaveGame(float Delay)  {
-        PlayerPrefs.SetInt("nGemSave", GemScripts.Count);
         PlayerPrefs.SetInt("SavingState", 1);
-        PlayerPrefs.SetInt("Player Score", Int32.Parse(GameSceneControl.Instance.Score.text));
         yield return new WaitForSeconds(Delay);//delay 0.5s de nhung vien ngoc roi xong. ko lam sai save
         while (!CheckAllGemsGrounded()) {
             yield return new WaitForSeconds(0.1f);
         }
+        PlayerPrefs.SetInt("nGemSave", GemScripts.Count);
+        PlayerPrefs.SetInt("Player Score", Int32.Parse(GameSceneControl.Instance.Score.text));
 
 		//tao 2 bien tam de luu vi tri va ten vien kim cuong
 		Vector3[] GemsPos = new Vector3[GemScripts.Count];

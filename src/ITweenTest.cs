@@ -56,7 +56,8 @@ public class ITweenTest : MonoBehaviour {
 			Hashtable hash = new Hashtable();           
 			hash.Add("y",gameObject.transform.position.y-3);
 			hash.Add("easeType", "easeInOutExpo");
-			hash.Add("oncompletetarget", "print");
+			hash.Add("oncomplete", "print");
+			hash.Add("oncompletetarget", gameObject);
 						
 			iTween.MoveTo(LabelMoveTo.gameObject,hash);	
 
@@ -90,6 +91,7 @@ public class ITweenTest : MonoBehaviour {
 		hash.Add("islocal", true);
 		hash.Add("delay",0.5f);
 		hash.Add("oncomplete","Hello");
+		hash.Add("oncompletetarget", gameObject);
 		
 		iTween.MoveTo(LabelMoveTo.gameObject,hash);
 		

@@ -155,6 +155,7 @@ public class MenuControl : MonoBehaviour {
 	
 	public void CancelQuit()
 	{		
+		isInMenu = true;
 		Menu.SetActive (true);
 		QuitWarning.SetActive (false);		
 		HighScore.SetActive(false);

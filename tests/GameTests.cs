@@ -131,16 +131,20 @@ public class GameTests : Play {
 
 	[Fact]
 	public void PauseHidesTheBoardAndStopsPlayUntilResumedOrSaved() {
-		ContinueOn("11", "23");
+		ContinueOn("111111", "232323");
 		Do("key Escape");
 		Assert.True(GameSceneControl.Instance.isPause);
 		Assert.DoesNotContain("board:", screen);
 		Assert.StartsWith("that point is off the screen", Do("click 0 0"));
 		Assert.Contains("board:", Do("press Resume"));
 		Assert.False(GameSceneControl.Instance.isPause);
-		Do("press Pause", "press Save");
+		// Saved while the S save still waits on the popping top row: the count and score go with the gems stored.
+		Do("key S", "click 0 1", "click 0 1", "wait 0.6", "press Pause", "press Save");
 		Assert.Equal("Menu", Engine.sceneName);
 		Assert.Equal(1, PlayerPrefs.GetInt("SavingState"));
+		int left = PlayerPrefsX.GetIntArray("GemsIndex").Length;
+		Assert.Equal(left, PlayerPrefs.GetInt("nGemSave"));
+		Assert.Equal(2 * (12 - left) * (12 - left), PlayerPrefs.GetInt("Player Score"));
 	}
 
 	[Fact]
