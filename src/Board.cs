@@ -108,10 +108,9 @@ public class Board : MonoBehaviour {
         //Tạo bảng mới
         for (int y = 0; y < gridHeight; y++) {
             for (int x = 0; x < gridWidth; x++) {
-                GameObject gem = Instantiate(gemPrefabs[UnityEngine.Random.Range(0, gemPrefabs.Length)], new Vector3(x, (float)(y + 16), 0), Quaternion.identity) as GameObject;
+                GameObject gem = Instantiate(gemPrefabs[UnityEngine.Random.Range(0, gemPrefabs.Length)], new Vector3(x, y + 16, 0), Quaternion.identity) as GameObject;
                 gem.transform.parent = gameObject.transform;
                 GemScripts.Add(gem.GetComponent<GemScript>());
-                GemScript gems = gem.GetComponent<GemScript>();
             }
         }
 		//khoi tao 1 vien kim cuong ngau nhien
@@ -157,16 +156,12 @@ public class Board : MonoBehaviour {
     }
 	
     void LoadGame() {
-		//load vi tri
-		List<Vector3> lsVector3 = new List<Vector3>( PlayerPrefsX.GetVector3Array("GemsPos") );
-		
         for (int x = 0; x < PlayerPrefs.GetInt("nGemSave"); x++) {
 			// Saved indices come from prefab names and are treated as 1-based, so prefab names
 			// must carry their 1-based array slot as digits.
 			GameObject gem = Instantiate(gemPrefabs[PlayerPrefsX.GetIntArray("GemsIndex")[x] - 1], PlayerPrefsX.GetVector3Array("GemsPos")[x], Quaternion.identity) as GameObject;
 			gem.transform.parent = gameObject.transform;
 			GemScripts.Add(gem.GetComponent<GemScript>());
-			GemScript gems = gem.GetComponent<GemScript>();
 		}
 		
 		//tìm lại vien bonus mà đã lưu trước đó
@@ -349,7 +344,7 @@ public class Board : MonoBehaviour {
         for (int i = 0; i < GemScripts.Count; i++) {
             // Uses a 0.2 tolerance instead of an exact match so a gem that stopped slightly off
             // the column is still counted.
-            if (Mathf.Abs( (float)(posX-GemScripts[i].gameObject.transform.position.x) ) < 0.2) { //loi neu ko ep object ve so nguyen
+            if (Mathf.Abs(posX-GemScripts[i].gameObject.transform.position.x) < 0.2) { //loi neu ko ep object ve so nguyen
                 rs.Add(GemScripts[i]);
             }
         }

@@ -91,7 +91,7 @@ public class GameSceneControl : MonoBehaviour
 	{
 	    // Stage and target are read from PlayerPrefs. A missing key reads as 0, so an unset stage
 	    // shows "Stage 0".
-	    Welcome.Text = "Stage " + PlayerPrefs.GetInt("Stage").ToString().ToString() +
+	    Welcome.Text = "Stage " + PlayerPrefs.GetInt("Stage").ToString() +
 	                   "\n Target Score: " + PlayerPrefs.GetInt("ScoreStage" + PlayerPrefs.GetInt("Stage")).ToString();
 
         // The board and grid stay hidden until this 3-second intro has passed.

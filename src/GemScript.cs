@@ -202,9 +202,6 @@ public class GemScript : MonoBehaviour
                     break;
             }            
         }
-
-        return ;
-    
     }
 
     void SelectColumnOfGameObject(GameObject go)

@@ -28,8 +28,6 @@ public class Test : MonoBehaviour {
 
 	void CachDungMoveBy2()
 	{
-		GameObject test = gameObject;
-
 		Hashtable hash = new Hashtable();
 		// MoveAdd and MoveBy move by an offset of -1 from the current position. MoveTo, by
 		// contrast, moves to an absolute y.
@@ -38,7 +36,7 @@ public class Test : MonoBehaviour {
 		hash.Add("loopType","pingPong");			
 		hash.Add("delay",0f);
 
-		iTween.MoveAdd (test, hash);
+		iTween.MoveAdd (gameObject, hash);
 	}
 
 	void CachDungMoveBy3()

@@ -14,8 +14,7 @@ public class TextScript : MonoBehaviour {
 	public void SetText(string text){
 		gameObject.GetComponent<DynamicText.DynamicText> ().text =  text;
 
-		Hashtable hash;
-		hash = new Hashtable ();
+		Hashtable hash = new Hashtable ();
 		hash.Add ("x", 4);
 		hash.Add ("y", 10);
 		hash.Add ("time", 1);
