@@ -67,11 +67,11 @@ public class Board : MonoBehaviour {
     /// Keeps only the digits of a name, so "Gem3(Clone)" gives 3; a name with no digits gives 0,
     /// which LoadGame turns into prefab index -1.
     /// </summary>
-    int GetNumber(string var) {
-        if (Regex.Replace(var, @"\D", string.Empty) == string.Empty) {
+    int GetNumber(string gemName) {
+        if (Regex.Replace(gemName, @"\D", string.Empty) == string.Empty) {
             return 0;
         }
-        return Int32.Parse(Regex.Replace(var, @"\D", string.Empty));
+        return Int32.Parse(Regex.Replace(gemName, @"\D", string.Empty));
     }
     public void StartGame() {
         if (PlayerPrefs.GetInt("SavingState") == 1) {
@@ -133,12 +133,12 @@ public class Board : MonoBehaviour {
 		//tao 2 bien tam de luu vi tri va ten vien kim cuong
 		Vector3[] GemsPos = new Vector3[GemScripts.Count];
 		int[] GemsIndex = new int[GemScripts.Count];
-		bool kt = false;
+		bool hasBonus = false;
 		for (int i = 0; i < GemScripts.Count; i ++){
 			GemsPos[i] = (GemScripts[i].gameObject).transform.position;
 			GemsIndex[i] = GetNumber((GemScripts[i].gameObject).name);
 			if (GemScripts[i].isBonus){ //tìm thấy kim cương bonus thì lưu lại
-				kt = true;
+				hasBonus = true;
 				// Stores the list index of the bonus gem; LoadGame rebuilds the list in the same
 				// order, so the index points at the same gem again.
 				PlayerPrefs.SetInt("BonusGemsIndex", i); //luu lai vi tri cua vien ngoc bonus
@@ -148,7 +148,7 @@ public class Board : MonoBehaviour {
 		//luu 2 mang vua khoi tao
 		PlayerPrefsX.SetVector3Array("GemsPos", GemsPos);
 		PlayerPrefsX.SetIntArray("GemsIndex", GemsIndex);
-		if (kt){
+		if (hasBonus){
 			PlayerPrefsX.SetBool("isSaveBonus", true);
 		}
 		else PlayerPrefsX.SetBool("isSaveBonus", false);
@@ -205,13 +205,13 @@ public class Board : MonoBehaviour {
         BonusValue.text = "Bonus : " + bonus.ToString();
         JewelValue.text = "Remaining Jewel : " + GemScripts.Count.ToString();
 
-        int dem = 0;
+        int count = 0;
         for (int n = 0; n < GemScripts.Count; n++) {
-            dem ++;
+            count ++;
             while (GameSceneControl.Instance.isPause) yield return new WaitForSeconds(0.1f);
-            // The bonus falls with the square of the gems removed: 800 - 10*dem*dem gives 790 at
-            // 1, 440 at 6, 160 at 8 and below zero at 9.
-            bonus =  800 - dem*dem*10;
+            // The bonus falls with the square of the gems removed: 800 - 10*count*count gives 790
+            // at 1, 440 at 6, 160 at 8 and below zero at 9.
+            bonus =  800 - count*count*10;
             if (bonus < 0) {
                 bonus = 0;
                 BonusValue.text = "Bonus : " + bonus.ToString();
@@ -244,14 +244,14 @@ public class Board : MonoBehaviour {
 			n -= 1;
         } 
 				
-        dem = 0;
+        count = 0;
         // The bonus is paid out 5 points a tick so the score counts up on screen; any remainder of
         // 5 or less goes out in one last step.
         while (bonus > 0) {
-            dem++;
+            count++;
             while (GameSceneControl.Instance.isPause) yield return new WaitForSeconds(0.1f);
             if (bonus > 5) {
-                if (dem%2 == 0)
+                if (count%2 == 0)
                     SoundManager.Instance.MakeSound(SoundManager.Instance.Tick);
 
                 GameSceneControl.Instance.SetScore(5);
@@ -394,13 +394,13 @@ public class Board : MonoBehaviour {
     }
 	
 	private bool isSelectedBonus(){
-		bool count = false;
+		bool found = false;
         for (int i = 0; i < GemScripts.Count; i++) {
             if (GemScripts[i].isSelected && GemScripts[i].isBonus) {
-                count = true;
+                found = true;
             }
         }
-		return count;
+		return found;
 	}
 
     public void DeselectAllGems() {
@@ -412,27 +412,27 @@ public class Board : MonoBehaviour {
 	   
     public IEnumerator DestroySelectedGems(int nSelect) {
         isDestroying = true;//Xác nhận bắt đầu No       
-        float Score = 0;       
+        float points = 0;       
         float bonus = 1;
         if (isSelectedBonus())
             bonus = 1.5f;
 			
-        int dem = 0;
+        int count = 0;
         for (int i = 0; i < GemScripts.Count; i++) {
 		//Soạn thảo chữ hiển thị SCORE lên màn hình
 		
             if (GemScripts[i].isSelected) {
-                dem++;
+                count++;
                 while (GameSceneControl.Instance.isPause) { 
                     yield return new WaitForSeconds(0.1f);
                 }
                 // The first gem scores 2 and each later one adds 4 more than the gem before, times
                 // 1.5 if a bonus gem is picked: 2, 6, 10 and so on, summing to 2*n*n as
                 // CaculateScore shows.
-                if (dem == 1)  Score = 2*bonus;
+                if (count == 1)  points = 2*bonus;
 
-                if (dem > 1) Score += 4 * bonus;
-                GameSceneControl.Instance.SetScore(Score);
+                if (count > 1) points += 4 * bonus;
+                GameSceneControl.Instance.SetScore(points);
                 // The number of cells to drop is recorded before the gem leaves the list;
                 // DownAllGems moves each gem by that amount afterwards.
                 GemScripts[i].SetnDownTopObjects();
@@ -442,7 +442,7 @@ public class Board : MonoBehaviour {
                 AddScore.transform.parent = GameObject.Find("_TextEffect").transform;
                 AddScore.transform.position = GemScripts[i].gameObject.transform.position;
                 TextScript ts = AddScore.GetComponent<TextScript>();
-                ts.SetText("+" + Score.ToString());
+                ts.SetText("+" + points.ToString());
 
                 GemScripts[i].Destroy();
                 if (nSelect == 1)
@@ -459,11 +459,11 @@ public class Board : MonoBehaviour {
         }
         // The praise effect depends on how many gems went in one clear: 10 or more, 15 or more, 20
         // or more.
-        if (dem >= 20) {
+        if (count >= 20) {
             Instantiate(FxExcellent);
-        } else if (dem >= 15)           {
+        } else if (count >= 15)           {
             Instantiate(FxAwesome);
-        } else if (dem >= 10) {
+        } else if (count >= 10) {
             Instantiate(FxCool);
         }
         yield return new WaitForSeconds(0.2f);
@@ -501,13 +501,13 @@ public class Board : MonoBehaviour {
 		if (!isSelectedBonus()) {
 			// The preview total is 2*n*n, the same total the per-gem increments give in
 			// DestroySelectedGems.
-			int count = nCountSelected()*nCountSelected()*2;
-			Guide.text = nCountSelected().ToString() + " Candy + " + count.ToString();
+			int score = nCountSelected()*nCountSelected()*2;
+			Guide.text = nCountSelected().ToString() + " Candy + " + score.ToString();
 			Guide.gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 			iTween.ScaleFrom(Guide.gameObject, iTween.Hash("x", 0.2, "y", 0.2, "z", 0.2, "time", 0.5f, "delay", 0f));
 		} else {
-			int count = nCountSelected()*nCountSelected()*2;
-			Guide.text = nCountSelected().ToString() + " Candy +" + count.ToString() + " x1.5";
+			int score = nCountSelected()*nCountSelected()*2;
+			Guide.text = nCountSelected().ToString() + " Candy +" + score.ToString() + " x1.5";
 			Guide.gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 			iTween.ScaleFrom(Guide.gameObject, iTween.Hash("x", 0.2, "y", 0.2, "z", 0.2, "time", 0.5f, "delay", 0f));
 		}

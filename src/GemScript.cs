@@ -68,13 +68,13 @@ public class GemScript : MonoBehaviour
     /// <summary>
     /// Sets the moving Vector.
     /// </summary>
-    /// <param name="vt">Vt.</param>
-    public void SetMoving(Vector2 vt)
+    /// <param name="offset">The offset to move by.</param>
+    public void SetMoving(Vector2 offset)
     {
         startTime = Time.time;
         startMarker = transform.position;
         // The offset is relative to the current position, and z is kept.
-        endMarker = new Vector3(transform.position.x + vt.x, transform.position.y + vt.y, transform.position.z);
+        endMarker = new Vector3(transform.position.x + offset.x, transform.position.y + offset.y, transform.position.z);
         journeyLength = Vector3.Distance(startMarker, endMarker);
         isMoving = true;
     }
@@ -255,9 +255,9 @@ public class GemScript : MonoBehaviour
 
     public bool CheckFrontIsBlocked(Vector2 PlusVector)
     {
-        Vector3 temp = new Vector3(transform.position.x + PlusVector.x, transform.position.y + PlusVector.y, transform.position.z);
+        Vector3 front = new Vector3(transform.position.x + PlusVector.x, transform.position.y + PlusVector.y, transform.position.z);
         // A linecast from a point to itself tests only that point against the "Gems" layer.
-        bool isBlocked = Physics2D.Linecast(temp, temp, 1 << LayerMask.NameToLayer("Gems"));
+        bool isBlocked = Physics2D.Linecast(front, front, 1 << LayerMask.NameToLayer("Gems"));
         return isBlocked;
     }
     public void Destroy()

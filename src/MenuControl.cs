@@ -110,12 +110,12 @@ public class MenuControl : MonoBehaviour {
 		// Stage thresholds are cumulative. The step starts at 400 and grows by 100 per stage until
 		// it reaches 1600. For example, stage 1 is 400, stage 2 is 900 and stage 3 is 1500. From
 		// stage 13 on, each stage adds 1600.
-		int temp = 400;
+		int step = 400;
 		PlayerPrefs.SetInt ("ScoreStage0", 0);
 		for (int i=1; i<=100; i++) {
-			PlayerPrefs.SetInt ("ScoreStage" + i.ToString (), PlayerPrefs.GetInt ("ScoreStage" + (i - 1).ToString ()) + temp);
-			if (temp < 1600) {
-				temp += 100;
+			PlayerPrefs.SetInt ("ScoreStage" + i.ToString (), PlayerPrefs.GetInt ("ScoreStage" + (i - 1).ToString ()) + step);
+			if (step < 1600) {
+				step += 100;
 			}
 		}
 	

@@ -19,9 +19,9 @@ public class OnMouseController : MonoBehaviour {
 			if (hit.collider != null) {
 				if (hit.transform.tag == "Gem") {
 					
-					GemScript temp = hit.transform.gameObject.GetComponent<GemScript> ();
+					GemScript gem = hit.transform.gameObject.GetComponent<GemScript> ();
 					
-					temp.isClicked ();
+					gem.isClicked ();
 				}
 			}
 		}
